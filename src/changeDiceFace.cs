@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class changeDiceFace : MonoBehaviour
+{
+    public void changeOrderInLayer(int index)
+    {
+        GetComponent<SpriteRenderer>().sortingOrder = index;
+    }
+}
