@@ -373,6 +373,7 @@ public class playerCtrl : MonoBehaviour
             index[i] = 0;
             pm[i].pan.SetActive(false);
             pm[i].setAct = false;
+            pm[i].enableDisableCancelButton(true);
             players[i].GetComponent<SpriteRenderer>().sortingOrder = 5;
             textPlayers[i].gameObject.SetActive(true);
             sellButton[i].gameObject.SetActive(true);
@@ -993,6 +994,7 @@ public class playerCtrl : MonoBehaviour
     /// </summary>
     public void cancelButton()
     {
+        close = false;
         db.changeOrderLayer(2);
         dice.showDice();
         dice1.showDice();

@@ -298,7 +298,7 @@ public class playerCtrl1 : MonoBehaviour
             {
                 if (i != sd)
                 {
-                    if (i != pl)
+                    if (i != pmfc.ind)
                     {
                         sellButtonOfComputer[i].gameObject.SetActive(true);
                     }
@@ -604,6 +604,7 @@ public class playerCtrl1 : MonoBehaviour
             index[i] = 0;
             pm[i].pan.SetActive(false);
             pm[i].setAct = false;
+            pm[i].enableDisableCancelButton(true);
             players[i].GetComponent<SpriteRenderer>().sortingOrder = 5;
             textPlayers[i].gameObject.SetActive(true);
             sellButton[i].gameObject.SetActive(true);
@@ -1280,6 +1281,7 @@ public class playerCtrl1 : MonoBehaviour
 
     public void cancelButton()//public method cancelButton()
     {
+        close = false;
         db.changeOrderLayer(2);//calling changeorderLayer method
         dice.showDice();//calling showDice method
         dice1.showDice();//calling showDice method
