@@ -51,6 +51,16 @@ static class Play
     }
 
     /// <summary>
+    /// A game of people sharing the device, with the seats of the given colours.
+    /// </summary>
+    public static Host MultiplayerGame(string count, params string[] colours)
+    {
+        Random.InitState(2);
+        Host host = new Host().Click("mul", count, "ok");
+        return host.Click(colours).Click("start");
+    }
+
+    /// <summary>
     /// Puts a seat's piece on a tile, as if it had walked there.
     /// </summary>
     public static void PlaceOn(dynamic pc, int seat, int tile)
