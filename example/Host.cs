@@ -183,17 +183,10 @@ public class Host
             pc1.sellButtonOfComputer[i] = Add<Button>("computerSells" + (i + 1), pc1.sellButton[i].gameObject, false);
         re = board.AddComponent<Resume>();
         pc1.re = re;
-        re.pan = Make("pausePanel", board, false);
         re.com = board;
         re.can = canvas;
         re.eve = eventSystem;
-        re.gameMenu = menu;
-        re.ss = ss;
-        re.pc1 = pc1;
-        re.ads = click;
-        Button("pause", board, re.activeResume);
-        Button("resume", re.pan, re.deactivatedResume);
-        Button("quit", re.pan, re.quit);
+        WirePause(re, pc1, board);
 
         // The shared-device board
         pc = multiBoard.AddComponent<playerCtrl>();
@@ -204,15 +197,23 @@ public class Host
         pc.cfm = cfm;
         rr = multiBoard.AddComponent<ResumeForMultiplayer>();
         pc.rr = rr;
-        rr.pan = Make("pausePanel", multiBoard, false);
         rr.mul = multiBoard;
-        rr.gameMenu = menu;
-        rr.ss = ss;
-        rr.pc1 = pc;
-        rr.ads = click;
-        Button("pause", multiBoard, rr.activeResume);
-        Button("resume", rr.pan, rr.deactivatedResume);
-        Button("quit", rr.pan, rr.quit);
+        WirePause(rr, pc, multiBoard);
+    }
+
+    /// <summary>
+    /// The pause panel of a board, with its resume and quit buttons.
+    /// </summary>
+    void WirePause(dynamic resume, MonoBehaviour pc, GameObject root)
+    {
+        resume.pan = Make("pausePanel", root, false);
+        resume.gameMenu = menu;
+        resume.ss = ss;
+        resume.pc1 = (dynamic)pc;
+        resume.ads = click;
+        Button("pause", root, () => resume.activeResume());
+        Button("resume", resume.pan, new Action(() => resume.deactivatedResume()));
+        Button("quit", resume.pan, new Action(() => resume.quit()));
     }
 
     /// <summary>

@@ -167,8 +167,8 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float fixedDeltaTime = 0.02f;
-        public static double clock;
+        internal const float fixedDeltaTime = 0.02f;
+        static double clock;
         internal static bool moved;
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<(MonoBehaviour owner, IEnumerator body, double at)> waiting = new List<(MonoBehaviour, IEnumerator, double)>();
