@@ -486,10 +486,9 @@ public class playerCtrl : MonoBehaviour
                 againRun = 0;
                 // When tokens share a tile, they are spread over that tile's four slots at
                 // positionOfGameObject[tile*4 .. tile*4+3]. after_move counts how many others have
-                // been placed. lastIndex and lastIndex1 are read before this loop starts, so they
-                // keep the previous occupants.
+                // been placed, and a and b are the first two of them on this tile.
                 int after_move = 0;
-                int a = lastIndex; int b = lastIndex1; int c = lastIndex2;
+                int a = 0; int b = 0;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == playerIndex)
@@ -503,16 +502,18 @@ public class playerCtrl : MonoBehaviour
                             players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
                             after_move = 1;
+                            a = i;
                             lastIndex = i;
                             lastIndex1 = playerIndex;
                         }
                         else if (after_move == 1)
                         {
                             players[a].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
-                            players[b].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
+                            players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
 
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+3].transform.position;
                             after_move = 2;
+                            b = i;
                             lastIndex = a;
                             lastIndex1 = b;
                             lastIndex2 = playerIndex;
@@ -521,7 +522,7 @@ public class playerCtrl : MonoBehaviour
                         {
                             players[a].transform.position = positionOfGameObject[(index[playerIndex] * 4)].transform.position;
                             players[b].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
-                            players[c].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
+                            players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+3].transform.position;
                         }
                     }

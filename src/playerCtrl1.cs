@@ -712,12 +712,12 @@ public class playerCtrl1 : MonoBehaviour
                 }
                 againRun = 0;//making againRun to 0
                 int consider = 0;//int variable
-                int last = lastIndex;//int variable
-                int last1 = lastIndex1;//int variable
-                int last2 = lastIndex2;//int variable
+                int last = 0;//int variable
+                int last1 = 0;//int variable
                 // Spreads pieces that share a tile over that tile's four slot objects,
                 // positionOfGameObject[tile * 4 + slot]. Example for tile 5: slots 20..23.
-                // consider counts how many other pieces were already found there.
+                // consider counts how many other pieces were already found there, and last and
+                // last1 are the first two of them.
                 for (int j = 0; j < 4; j++)//for loop
                 {
                     if (j == (playerIndex))
@@ -731,15 +731,17 @@ public class playerCtrl1 : MonoBehaviour
                             players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             consider++;//increment consider by 1
+                            last = j;//setting last to j
                             lastIndex = j;//setting lastIndex to j
                             lastIndex1 = playerIndex;//setting lastIndex1 to playeIndex
                         }
                         else if (consider == 1)//else if condition
                         {
                             players[last].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
-                            players[last1].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
+                            players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 3].transform.position;//setting position of player
                             consider++;//increment consider by 1
+                            last1 = j;//setting last1 to j
                             lastIndex = last;//setting lastIndex to last
                             lastIndex1 = last1;//setting lastIndex1 to last1
                             lastIndex2 = playerIndex;//setting lastIndex2 to playerIndex
@@ -748,7 +750,7 @@ public class playerCtrl1 : MonoBehaviour
                         {
                             players[last].transform.position = positionOfGameObject[index[playerIndex] * 4].transform.position;//setting position of player
                             players[last1].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
-                            players[last2].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
+                            players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 3].transform.position;//setting position of player
                         }
                     }

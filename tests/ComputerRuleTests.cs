@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -171,6 +172,26 @@ public class ComputerRuleTests
         three.Click("sell1", "sell1.1");
         Assert.True(pc3.pm[0].pan.activeSelf);
         Assert.True(pc3.chanceColorPanel[0].activeSelf);
+    }
+
+    [Fact]
+    public void ThreePiecesOnATileTakeItsSlotsAfterASharedTileElsewhere()
+    {
+        Host three = Play.ComputerGame("three", "blue");
+        playerCtrl1 pc3 = three.pc1;
+        int next = pc3.playersChance[0], last = pc3.playersChance[next];
+        Play.PlaceOn(pc3, next, 18);
+        Play.PlaceOn(pc3, 0, 9);
+        Play.NextRoll(9);
+        three.Click("roll");
+        Play.PlaceOn(pc3, next, 0);
+        Play.PlaceOn(pc3, last, 0);
+        three.Input("ok");
+        while (pc3.playerIndex == 0 && Engine.Step())
+        {
+        }
+        Assert.Equal(3, Play.Slot(pc3, 0));
+        Assert.Equal(new[] { 1, 2 }, new[] { next, last }.Select(i => Play.Slot(pc3, i)).OrderBy(k => k));
     }
 
     [Theory]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -108,5 +109,24 @@ public class MultiplayerRuleTests
         Assert.Equal(-1, pc.playersChance[seat]);
         Assert.Equal(after, pc.playersChance[before]);
         Assert.Equal(after, pc.playerIndex);
+        Rolls(host, 0, 3);
+        host.Click("buy", $"sell{after + 1}", $"sell{after + 1}.1");
+        Assert.True(pc.pm[after].pan.activeSelf);
+        Assert.Equal(pc.playersChance[after], pc.playerIndex);
+    }
+
+    [Fact]
+    public void ThreePiecesOnATileTakeItsSlotsAfterASharedTileElsewhere()
+    {
+        Host host = Play.MultiplayerGame("three", "blue", "red", "green");
+        playerCtrl pc = host.pc;
+        int seat = pc.playerIndex, next = pc.playersChance[seat], last = pc.playersChance[next];
+        Play.PlaceOn(pc, next, 18);
+        Rolls(host, 9, 9);
+        Play.PlaceOn(pc, next, 0);
+        Play.PlaceOn(pc, last, 0);
+        host.Click("ok");
+        Assert.Equal(3, Play.Slot(pc, seat));
+        Assert.Equal(new[] { 1, 2 }, new[] { next, last }.Select(i => Play.Slot(pc, i)).OrderBy(k => k));
     }
 }

@@ -68,4 +68,14 @@ static class Play
         pc.index[seat] = tile;
         pc.players[seat].transform.position = pc.tic[tile].transform.position;
     }
+
+    /// <summary>
+    /// The board slot that a seat's piece stands on, or -1 when it stands on none.
+    /// </summary>
+    public static int Slot(dynamic pc, int seat)
+    {
+        GameObject[] slots = pc.positionOfGameObject;
+        Vector3 at = pc.players[seat].transform.position;
+        return System.Array.FindIndex(slots, g => g.transform.position == at);
+    }
 }
