@@ -26,7 +26,7 @@ public class playerCtrl : MonoBehaviour
     public Button[] sellButton = new Button[4];
     public backButtonForComputerAndMultiplayer bb;
     public ResumeForMultiplayer rr;
-    int temp, res;
+    int stepsLeft, stepping;
     int oneTime;
     int emptyspace;
     int againRun;
@@ -41,7 +41,7 @@ public class playerCtrl : MonoBehaviour
     public int[,] sellingValueOfProperty = new int[4, 32];
     public PanelManagerForMultiPlayer[] pm;
     float speed;
-    bool roll, rot, fourCards, close;
+    bool roll, rot, cardShown, close;
     public int totalPlayer, playerIndex;
     public bool gameStart, ran, rolled;
     public Button rollButton, buyButton, canButton, upgradeButton;
@@ -325,7 +325,7 @@ public class playerCtrl : MonoBehaviour
         cfm.tog3 = true;
         cfm.tog4 = true;
         cfm.bt.SetActive(false);
-        temp = 0;
+        stepsLeft = 0;
         roll = true;
         speed = 4f;
         oneTime = 0;
@@ -336,11 +336,11 @@ public class playerCtrl : MonoBehaviour
         winningPosition = pfp.totalP;
         count = 0;
         change = 40;
-        res = 0;
+        stepping = 0;
         arr[0] = 0;
         arr[1] = 0;
         ran = false;
-        fourCards = false;
+        cardShown = false;
         gameStart = false;
         close = false;
         buyButton.gameObject.SetActive(false);
@@ -455,21 +455,21 @@ public class playerCtrl : MonoBehaviour
 
     /// <summary>
     /// Runs every physics tick. It moves the token toward its target tile, and each time the token
-    /// arrives, the jump coroutine advances it one more tile until temp reaches 0. The tile's
+    /// arrives, the jump coroutine advances it one more tile until stepsLeft reaches 0. The tile's
     /// action is resolved only once per move, gated by oneTime.
     /// </summary>
     void playerMove()
     {
         ran = false;
         players[playerIndex].transform.position = Vector3.MoveTowards(players[playerIndex].transform.position, tic[index[playerIndex]].transform.position, speed * Time.deltaTime);
-        if (tic[index[playerIndex]].transform.position == players[playerIndex].transform.position && res == 1)
+        if (tic[index[playerIndex]].transform.position == players[playerIndex].transform.position && stepping == 1)
         {
             if (ss.Music == true)
             {
                 playerJump.Play();
             }
             players[playerIndex].transform.localScale = size[playerIndex].transform.localScale;
-            res = 0;
+            stepping = 0;
             StartCoroutine(waitAndCallbackForPlayerJumping(0.1f));
         }
 
@@ -477,7 +477,7 @@ public class playerCtrl : MonoBehaviour
         // once it is within the step distance.
         if (players[playerIndex].transform.position.x == tic[index[playerIndex]].transform.position.x)
         {
-            if ((players[playerIndex].transform.position.y == tic[index[playerIndex]].transform.position.y) && temp == 0 && oneTime == 1)
+            if ((players[playerIndex].transform.position.y == tic[index[playerIndex]].transform.position.y) && stepsLeft == 0 && oneTime == 1)
             {
                 if (index[playerIndex] != 0 && index[playerIndex] != 8 && index[playerIndex] != 16 && index[playerIndex] != 24)
                 {
@@ -582,7 +582,7 @@ public class playerCtrl : MonoBehaviour
                     rollButton.gameObject.SetActive(false);
                     tbs.setHeading("CHANCE");
                     tbs.showTextBox();
-                    fourCards = true;
+                    cardShown = true;
                     // The card text is chosen from the dice total (2..12). okButton applies the
                     // matching amount using that same total, so the text here and the amounts
                     // there must stay in step.
@@ -641,7 +641,7 @@ public class playerCtrl : MonoBehaviour
                     rollButton.gameObject.SetActive(false);
                     tbs.setHeading("LOST CHEST");
                     tbs.showTextBox();
-                    fourCards = true;
+                    cardShown = true;
                     if (arr[0] + arr[1] == 2)
                     {
                         tbs.setContent("Loss in shares Rs 2500.");
@@ -775,7 +775,7 @@ public class playerCtrl : MonoBehaviour
     {
         int n = 1;
         tbs.textBox.gameObject.SetActive(false);
-        if (fourCards == true)
+        if (cardShown == true)
         {
             if (index[playerIndex] == 6 || index[playerIndex] == 18)
             {
@@ -892,7 +892,7 @@ public class playerCtrl : MonoBehaviour
                 }
                 textScript[playerIndex].printText(balance[playerIndex]);
             }
-            fourCards = false;
+            cardShown = false;
         }
         if (rent == 1)
         {
@@ -968,12 +968,12 @@ public class playerCtrl : MonoBehaviour
 
     /// <summary>
     /// Advances the current seat by one tile, wrapping from 31 back to 0, and shrinks the token for
-    /// the hop. res = 1 tells playerMove to restore the size on arrival and then schedule the next
+    /// the hop. stepping = 1 tells playerMove to restore the size on arrival and then schedule the next
     /// step.
     /// </summary>
     void giveValue()
     {
-        if (temp > 0)
+        if (stepsLeft > 0)
         {
             if (index[playerIndex] < 31)
             {
@@ -984,8 +984,8 @@ public class playerCtrl : MonoBehaviour
                 index[playerIndex] = 0;
             }
             players[playerIndex].transform.localScale = scal[playerIndex].transform.localScale;
-            temp--;
-            res = 1;
+            stepsLeft--;
+            stepping = 1;
         }
     }
     /// <summary>
@@ -1394,7 +1394,7 @@ public class playerCtrl : MonoBehaviour
         }
     }
     /// <summary>
-    /// After the dice delay, temp is set to the number of steps to walk (the sum of the two dice),
+    /// After the dice delay, stepsLeft is set to the number of steps to walk (the sum of the two dice),
     /// oneTime is armed so that the landing logic runs once, and the first step is taken. The move
     /// starts only if no sell panel, back dialog or resume dialog is open.
     /// </summary>
@@ -1403,8 +1403,8 @@ public class playerCtrl : MonoBehaviour
         ran = true;
         yield return new WaitForSeconds(waitTime);
         rolled = false;
-        temp = 0;
-        temp = temp + arr[0] + arr[1];
+        stepsLeft = 0;
+        stepsLeft = stepsLeft + arr[0] + arr[1];
         oneTime = 1;
         // Corner tiles 0, 8, 16 and 24 never have their highlight raised, so they are left alone
         // here.

@@ -27,8 +27,8 @@ public class playerCtrl1 : MonoBehaviour
     /// <summary>
     /// Steps left in the current move; giveValue counts it down to 0.
     /// </summary>
-    private int temp;//int variable
-    private int res;//int variable
+    private int stepsLeft;//int variable
+    private int stepping;//int variable
     /// <summary>
     /// 1 while a move is pending resolution; the landing is handled only while it is 1.
     /// </summary>
@@ -56,7 +56,7 @@ public class playerCtrl1 : MonoBehaviour
     /// <summary>
     /// True while a card is shown; okButton applies its money only then.
     /// </summary>
-    private bool fourCards;//bool type=dataType
+    private bool cardShown;//bool type=dataType
     /// <summary>
     /// True while a forced-sale panel is open; a sale that clears the debt closes it.
     /// </summary>
@@ -545,7 +545,7 @@ public class playerCtrl1 : MonoBehaviour
                 }
             }
         }
-        temp = 0;
+        stepsLeft = 0;
         roll = true;
         speed = 4f;
         oneTime = 0;
@@ -557,8 +557,8 @@ public class playerCtrl1 : MonoBehaviour
         allDivide = 1;
         arr[0] = 0;
         arr[1] = 0;
-        res = 0;
-        fourCards = false;
+        stepping = 0;
+        cardShown = false;
         gameStart = false;
         close = false;
         buyButton.gameObject.SetActive(false);
@@ -684,25 +684,25 @@ public class playerCtrl1 : MonoBehaviour
         // MoveTowards returns the target itself once it is within one step. That is why the exact
         // == comparisons below can succeed.
         players[playerIndex].transform.position = Vector3.MoveTowards(players[playerIndex].transform.position, tic[index[playerIndex]].transform.position, speed * Time.deltaTime);//Moves the player towards the specified target 
-        // res is 1 only while a step is in progress. Clearing it makes the jump sound and the next
+        // stepping is 1 only while a step is in progress. Clearing it makes the jump sound and the next
         // giveValue run once per tile, not on every FixedUpdate.
-        if (tic[index[playerIndex]].transform.position == players[playerIndex].transform.position && res == 1)//if condition
+        if (tic[index[playerIndex]].transform.position == players[playerIndex].transform.position && stepping == 1)//if condition
         {
             if (ss.Music == true)
             {
                 playerJumping.Play();
             }
             players[playerIndex].transform.localScale = size[playerIndex].transform.localScale;//setting localScale of player
-            res = 0;//making res to 0
-            // Advances to the following tile after a short pause. Once temp is 0, giveValue does
+            stepping = 0;//making stepping to 0
+            // Advances to the following tile after a short pause. Once stepsLeft is 0, giveValue does
             // nothing and the piece stays.
             StartCoroutine(waitAndCallbackForPlayerJumping(0.1f));
         }
         if (players[playerIndex].transform.position.x == tic[index[playerIndex]].transform.position.x)//if condition
         {
-            // Landing is resolved only when no steps remain (temp == 0) and oneTime is 1. oneTime
+            // Landing is resolved only when no steps remain (stepsLeft == 0) and oneTime is 1. oneTime
             // is reset to 0 at the end of this block, so a tile is resolved once per move.
-            if (players[playerIndex].transform.position.y == tic[index[playerIndex]].transform.position.y && temp == 0 && oneTime == 1)//if condition
+            if (players[playerIndex].transform.position.y == tic[index[playerIndex]].transform.position.y && stepsLeft == 0 && oneTime == 1)//if condition
             {
                 // Tiles 0, 8, 16 and 24 never get their panel raised; every other tile is
                 // highlighted while the turn is resolved.
@@ -850,7 +850,7 @@ public class playerCtrl1 : MonoBehaviour
                     rollButton.gameObject.SetActive(false);//enabling or disabling rollButton
                     tbs.setHeading("CHANCE");//calling setHeading function
                     tbs.showTextBox();//calling showTextBox function
-                    fourCards = true;
+                    cardShown = true;
                     // The card is chosen by the dice sum, 2..12. Only the text is shown here;
                     // okButton applies the money, keyed on the same sums, so both tables must
                     // change together.
@@ -912,7 +912,7 @@ public class playerCtrl1 : MonoBehaviour
                     rollButton.gameObject.SetActive(false);//enabling or disabling rollButton
                     tbs.setHeading("LOST CHEST");//calling setHeading function
                     tbs.showTextBox();//calling showTextBox function
-                    fourCards = true;
+                    cardShown = true;
                     // Same sum-keyed scheme as the chance tiles, with amounts taken away in
                     // okButton. Sum 10 moves the piece to tile 8 instead.
                     if (arr[0] + arr[1] == 2)//if condition
@@ -1052,7 +1052,7 @@ public class playerCtrl1 : MonoBehaviour
         int b = 1;
         tbs.textBox.gameObject.SetActive(false);//setting game object
         cOkButton.gameObject.SetActive(false);//enabling or disabling cOkButton
-        if (fourCards == true)//if condition
+        if (cardShown == true)//if condition
         {
             if (index[playerIndex] == 6 || index[playerIndex] == 18)//if condition
             {
@@ -1175,7 +1175,7 @@ public class playerCtrl1 : MonoBehaviour
                 }
                 textScript[playerIndex].printText(balance[playerIndex]);//calling printText function
             }
-            fourCards = false;//making fourCards to false
+            cardShown = false;//making cardShown to false
         }
         if (rent == 1)//if condition
         {
@@ -1265,7 +1265,7 @@ public class playerCtrl1 : MonoBehaviour
     {
         // Takes one step of a move. Tiles run 0..31 and wrap from 31 to 0, so the board has 32
         // tiles.
-        if (temp > 0)//if condition
+        if (stepsLeft > 0)//if condition
         {
             if (index[playerIndex] < 31)//if condition
             {
@@ -1276,8 +1276,8 @@ public class playerCtrl1 : MonoBehaviour
                 index[playerIndex] = 0;//making index to 0
             }
             players[playerIndex].transform.localScale = scal[playerIndex].transform.localScale;//setting transform of localScale
-            temp--;//decrement temp by 1
-            res = 1;//making res to 1
+            stepsLeft--;//decrement stepsLeft by 1
+            stepping = 1;//making stepping to 1
         }
     }
 
@@ -1702,7 +1702,7 @@ public class playerCtrl1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs in scaled time, so the move starts only after the dice animation. temp gets the dice
+    /// Runs in scaled time, so the move starts only after the dice animation. stepsLeft gets the dice
     /// total as the number of steps.
     /// </summary>
     IEnumerator WaitAndCallback(float waitTime)//IEnumerator method WaitAndCallback()
@@ -1710,8 +1710,8 @@ public class playerCtrl1 : MonoBehaviour
         ran = true;
         yield return new WaitForSeconds(waitTime);//loading a delay
         rolled = false;//setting false
-        temp = 0;//setting 0
-        temp = temp + arr[0] + arr[1];//setting values in temp
+        stepsLeft = 0;//setting 0
+        stepsLeft = stepsLeft + arr[0] + arr[1];//setting values in stepsLeft
         oneTime = 1;//setting 1
         // Lowers the highlight of the tile being left; corner tiles were never raised.
         if (index[playerIndex] != 0 && index[playerIndex] != 8 && index[playerIndex] != 16 && index[playerIndex] != 24)//if condition
