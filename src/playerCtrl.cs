@@ -128,19 +128,19 @@ public class playerCtrl : MonoBehaviour
         }
         else if (pfp.threep == true)
         {
-            int[] pp = new int[4];
-            int pp_i = 0;
+            int[] seats = new int[4];
+            int seatCount = 0;
 
             playersChance[0] = 1;
             playersChance[1] = 2;
             playersChance[2] = 3;
             playersChance[3] = 0;
             // A true toggle marks a seat as unused. Its player is hidden, index -1 marks it as off
-            // the board, and the turn chain is rewritten so that it skips the seat. pp collects
+            // the board, and the turn chain is rewritten so that it skips the seat. seats collects
             // the seats that are playing, and the first turn is drawn from them.
             if(cfm.tog1 == false)
             {
-                pp[pp_i++] = 0;
+                seats[seatCount++] = 0;
             }
             else
             {
@@ -160,7 +160,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog2 == false)
             {
-                pp[pp_i++] = 1;
+                seats[seatCount++] = 1;
             }
             else
             {
@@ -178,7 +178,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog3 == false)
             {
-                pp[pp_i++] = 2;
+                seats[seatCount++] = 2;
             }
             else
             {
@@ -196,7 +196,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog4 == false)
             {
-                pp[pp_i++] = 3;
+                seats[seatCount++] = 3;
             }
             else
             {
@@ -213,22 +213,21 @@ public class playerCtrl : MonoBehaviour
                 index[3] = -1;
             }
             // Random.Range with int arguments excludes the maximum, so the result is a valid slot
-            // among the pp_i seats that were filled.
-            pp_i = UnityEngine.Random.Range(0, pp_i);
-            playerIndex = pp[pp_i];
+            // among the seatCount seats that were filled.
+            playerIndex = seats[UnityEngine.Random.Range(0, seatCount)];
             chanceColorPanel[playerIndex].SetActive(true);
         }
         else if (pfp.twop == true)
         {
-            int[] pp = new int[4];
-            int pp_i = 0;
+            int[] seats = new int[4];
+            int seatCount = 0;
             playersChance[0] = 1;
             playersChance[1] = 2;
             playersChance[2] = 3;
             playersChance[3] = 0;
             if(cfm.tog1 == false)
             {
-                pp[pp_i++] = 0;
+                seats[seatCount++] = 0;
                 print("0");
             }
             else
@@ -244,7 +243,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog2 == false)
             {
-                pp[pp_i++] = 1;
+                seats[seatCount++] = 1;
                 print("1");
             }
             else
@@ -260,7 +259,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog3 == false)
             {
-                pp[pp_i++] = 2;
+                seats[seatCount++] = 2;
                 print("2");
             }
             else
@@ -276,7 +275,7 @@ public class playerCtrl : MonoBehaviour
             }
             if(cfm.tog4 == false)
             {
-                pp[pp_i++] = 3;
+                seats[seatCount++] = 3;
                 print("3");
             }
             else
@@ -311,8 +310,7 @@ public class playerCtrl : MonoBehaviour
                     break;
                 }
             }
-            pp_i = UnityEngine.Random.Range(0, pp_i);
-            playerIndex = pp[pp_i];
+            playerIndex = seats[UnityEngine.Random.Range(0, seatCount)];
             chanceColorPanel[playerIndex].SetActive(true);
         }
 
@@ -393,11 +391,11 @@ public class playerCtrl : MonoBehaviour
         trophy.SetActive(false);
         trophyBurstBackground.SetActive(false);
         rollButton.gameObject.SetActive(true);
-        int n = 1;
+        int musicWasOff = 1;
         if (ss.Music == true)
         {
             ss.musicOff();
-            n = 0;
+            musicWasOff = 0;
         }
 
         // A sell slot greater than 0 holds an owned tile index. Empty slots are 0.
@@ -421,7 +419,7 @@ public class playerCtrl : MonoBehaviour
             }
         }
 
-        if (n == 0)
+        if (musicWasOff == 0)
         {
             ss.musicOn();
         }
@@ -484,11 +482,11 @@ public class playerCtrl : MonoBehaviour
                     enableSpPanel(3);
                 }
                 againRun = 0;
-                // When tokens share a tile, they are spread over that tile's four slots at
-                // positionOfGameObject[tile*4 .. tile*4+3]. after_move counts how many others have
-                // been placed, and a and b are the first two of them on this tile.
-                int after_move = 0;
-                int a = 0; int b = 0;
+                // When tokens share first tile, they are spread over that tile's four slots at
+                // positionOfGameObject[tile*4 .. tile*4+3]. sharing counts how many others have
+                // been placed, and first and second are the first two of them on this tile.
+                int sharing = 0;
+                int first = 0; int second = 0;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == playerIndex)
@@ -497,31 +495,31 @@ public class playerCtrl : MonoBehaviour
                     }
                     if (index[playerIndex] == index[i])
                     {
-                        if (after_move == 0)
+                        if (sharing == 0)
                         {
                             players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
-                            after_move = 1;
-                            a = i;
+                            sharing = 1;
+                            first = i;
                             lastIndex = i;
                             lastIndex1 = playerIndex;
                         }
-                        else if (after_move == 1)
+                        else if (sharing == 1)
                         {
-                            players[a].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
+                            players[first].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
                             players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
 
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+3].transform.position;
-                            after_move = 2;
-                            b = i;
-                            lastIndex = a;
-                            lastIndex1 = b;
+                            sharing = 2;
+                            second = i;
+                            lastIndex = first;
+                            lastIndex1 = second;
                             lastIndex2 = playerIndex;
                         }
-                        else if (after_move == 2)
+                        else if (sharing == 2)
                         {
-                            players[a].transform.position = positionOfGameObject[(index[playerIndex] * 4)].transform.position;
-                            players[b].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
+                            players[first].transform.position = positionOfGameObject[(index[playerIndex] * 4)].transform.position;
+                            players[second].transform.position = positionOfGameObject[(index[playerIndex] * 4)+1].transform.position;
                             players[i].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+3].transform.position;
                         }
@@ -769,11 +767,11 @@ public class playerCtrl : MonoBehaviour
     /// <summary>
     /// Confirms the open message box. Pending card amounts and rent are applied first, then the
     /// code checks for bankruptcy or forced selling, and finally the turn passes on if nothing is
-    /// holding it (n == 1).
+    /// holding it (endTurn == 1).
     /// </summary>
     public void okButton()
     {
-        int n = 1;
+        int endTurn = 1;
         tbs.textBox.gameObject.SetActive(false);
         if (cardShown == true)
         {
@@ -810,13 +808,13 @@ public class playerCtrl : MonoBehaviour
                 else if (arr[0] + arr[1] == 9)
                 {
                     // Moving to Start clears the old tile's highlight first, because enableSpPanel
-                    // works on the current index. n = 0 keeps the turn with this player so the
+                    // works on the current index. endTurn = 0 keeps the turn with this player so the
                     // move can play out.
                     enableSpPanel(-1);
                     index[playerIndex] = 0;
                     balance[playerIndex] = balance[playerIndex] + 1100;
                     oneTime = 1;
-                    n = 0;
+                    endTurn = 0;
                 }
                 else if (arr[0] + arr[1] == 10)
                 {
@@ -876,7 +874,7 @@ public class playerCtrl : MonoBehaviour
                     index[playerIndex] = 8;
                     againRun = 1;
                     oneTime = 1;
-                    n = 0;
+                    endTurn = 0;
                 }
                 else if (arr[0] + arr[1] == 11)
                 {
@@ -886,7 +884,7 @@ public class playerCtrl : MonoBehaviour
                 {
                     balance[playerIndex] = balance[playerIndex] - 10000;
                 }
-                if (ss.Music == true && n != 0)
+                if (ss.Music == true && endTurn != 0)
                 {
                     RSCASH.Play();
                 }
@@ -951,16 +949,16 @@ public class playerCtrl : MonoBehaviour
             enableSpPanel(-1);
         }
         // A negative balance while properties remain opens the sell panel with its cancel button
-        // disabled. n = 0 holds the turn until enough is sold, and the sell methods then end the
+        // disabled. endTurn = 0 holds the turn until enough is sold, and the sell methods then end the
         // turn.
         if (balance[playerIndex] < 0 && countOfProperties[playerIndex] > 0)
         {
             pm[playerIndex].enableDisableCancelButton(false);
             pm[playerIndex].panelEnable();
             close = true;
-            n = 0;
+            endTurn = 0;
         }
-        if (n == 1)
+        if (endTurn == 1)
         {
             cancelButton();
         }

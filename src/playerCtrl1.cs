@@ -282,37 +282,36 @@ public class playerCtrl1 : MonoBehaviour
         }
         else if (pfp.threep)//else if condition for three players
         {
-            int sd;
-            // Random.Range with ints excludes the upper bound, so sd is in 0..3. The loop redraws
-            // until sd differs from pmfc.ind, so the chosen colour's seat is never the one
-            // removed.
+            int removedSeat;
+            // Random.Range with ints excludes the upper bound, so removedSeat is in 0..3. The loop
+            // redraws until removedSeat differs from pmfc.ind, so the chosen colour's seat is never
+            // the one removed.
             do
             {
-                sd = UnityEngine.Random.Range(0, 4);
-            } while (sd == pmfc.ind);
-            // j collects the seats still in play so that the starting player is drawn only from
-            // them; aa ends as the count, 3.
-            int[] j = new int[4];
-            int aa = 0;
+                removedSeat = UnityEngine.Random.Range(0, 4);
+            } while (removedSeat == pmfc.ind);
+            // seats collects the seats still in play so that the starting player is drawn only from
+            // them; seatCount ends as 3.
+            int[] seats = new int[4];
+            int seatCount = 0;
             for (int i = 0; i < 4; i++)
             {
-                if (i != sd)
+                if (i != removedSeat)
                 {
                     if (i != pmfc.ind)
                     {
                         sellButtonOfComputer[i].gameObject.SetActive(true);
                     }
-                    j[aa++] = i;
+                    seats[seatCount++] = i;
                 }
             }
-            int k = UnityEngine.Random.Range(0, aa);
-            playerIndex = j[k];
+            playerIndex = seats[UnityEngine.Random.Range(0, seatCount)];
             chanceColorPanel[playerIndex].SetActive(true);
-            // Each branch hard-codes the ring with seat sd cut out; the seat before sd now points
-            // past it. Example for sd = 0: seat 3 points to 1 instead of 0. The seat is also
+            // Each branch hard-codes the ring with removedSeat cut out; the seat before it now points
+            // past it. Example for removedSeat = 0: seat 3 points to 1 instead of 0. The seat is also
             // hidden, its name and balance are cleared, and index = -1 marks it as not on the
             // board.
-            if (sd == 0)
+            if (removedSeat == 0)
             {
                 playersChance[0] = -1;
                 playersChance[1] = 2;
@@ -326,7 +325,7 @@ public class playerCtrl1 : MonoBehaviour
                 sellButton[0].gameObject.SetActive(false);
                 index[0] = -1;
             }
-            else if (sd == 1)
+            else if (removedSeat == 1)
             {
                 playersChance[0] = 2;
                 playersChance[1] = -1;
@@ -340,7 +339,7 @@ public class playerCtrl1 : MonoBehaviour
                 sellButton[1].gameObject.SetActive(false);
                 index[1] = -1;
             }
-            else if (sd == 2)
+            else if (removedSeat == 2)
             {
                 playersChance[0] = 1;
                 playersChance[1] = 3;
@@ -354,7 +353,7 @@ public class playerCtrl1 : MonoBehaviour
                 sellButton[2].gameObject.SetActive(false);
                 index[2] = -1;
             }
-            else if (sd == 3)
+            else if (removedSeat == 3)
             {
                 playersChance[0] = 1;
                 playersChance[1] = 2;
@@ -431,23 +430,22 @@ public class playerCtrl1 : MonoBehaviour
         }
         else if (pfp.twop)//else if condition for two players
         {
-            int sd;
+            int computerSeat;
             do
             {
-                sd = UnityEngine.Random.Range(0, 4);
-            } while (sd == pmfc.ind);
-            int[] j = new int[2];
-            j[0] = pmfc.ind;
-            j[1] = sd;
-            sellButtonOfComputer[sd].gameObject.SetActive(true);
+                computerSeat = UnityEngine.Random.Range(0, 4);
+            } while (computerSeat == pmfc.ind);
+            int[] seats = new int[2];
+            seats[0] = pmfc.ind;
+            seats[1] = computerSeat;
+            sellButtonOfComputer[computerSeat].gameObject.SetActive(true);
             // Picks the starting seat from the two seats in play: the chosen colour's seat or the
-            // computer seat sd.
-            playerIndex = UnityEngine.Random.Range(0, 2);
-            playerIndex = j[playerIndex];
+            // computer seat.
+            playerIndex = seats[UnityEngine.Random.Range(0, 2)];
             chanceColorPanel[playerIndex].SetActive(true);
             for (int i = 0; i < 4; i++)
             {
-                if (i != pmfc.ind && i != sd)
+                if (i != pmfc.ind && i != computerSeat)
                 {
                     int k;
                     if (i == 0)
@@ -459,9 +457,9 @@ public class playerCtrl1 : MonoBehaviour
                         k = i - 1;
                     }
                     // Same backward ring walk as in okButton, used here to cut an unused seat out
-                    // of the ring. Example with the human on seat 0 and sd = 2: seat 1 is removed
-                    // (playersChance[0] = 2), then seat 3 (playersChance[2] = 0), leaving the ring
-                    // 0→2→0.
+                    // of the ring. Example with the human on seat 0 and computerSeat = 2: seat 1 is
+                    // removed (playersChance[0] = 2), then seat 3 (playersChance[2] = 0), leaving the
+                    // ring 0→2→0.
                     while (k != i)
                     {
                         if (playersChance[k] >= 0)
@@ -621,13 +619,13 @@ public class playerCtrl1 : MonoBehaviour
         trophy.SetActive(false);
         trophyBurstBackground.SetActive(false);
         rollButton.gameObject.SetActive(true);
-        int abcd = 1;
+        int musicWasOff = 1;
         // Music is switched off during the mass sale so the cash sound does not play for every
         // property, then switched back on only if it was on before.
         if (ss.Music==true)
         {
             ss.musicOff();
-            abcd = 0;
+            musicWasOff = 0;
         }
         for (int i = 0; i < 32; i++)//for loop
         {
@@ -648,7 +646,7 @@ public class playerCtrl1 : MonoBehaviour
                 sellPlayerProperty3(i);
             }
         }
-        if (abcd == 0)
+        if (musicWasOff == 0)
         {
             ss.musicOn();
         }
@@ -711,13 +709,13 @@ public class playerCtrl1 : MonoBehaviour
                     enableSpPanel(3);//calling enableSpPanel function
                 }
                 againRun = 0;//making againRun to 0
-                int consider = 0;//int variable
-                int last = 0;//int variable
-                int last1 = 0;//int variable
+                int sharing = 0;//int variable
+                int first = 0;//int variable
+                int second = 0;//int variable
                 // Spreads pieces that share a tile over that tile's four slot objects,
                 // positionOfGameObject[tile * 4 + slot]. Example for tile 5: slots 20..23.
-                // consider counts how many other pieces were already found there, and last and
-                // last1 are the first two of them.
+                // sharing counts how many other pieces were already found there, and first and
+                // second are the first two of them.
                 for (int j = 0; j < 4; j++)//for loop
                 {
                     if (j == (playerIndex))
@@ -726,30 +724,30 @@ public class playerCtrl1 : MonoBehaviour
                     }
                     if (index[playerIndex] == index[j])//if condition
                     {
-                        if (consider == 0)//if condition
+                        if (sharing == 0)//if condition
                         {
                             players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
-                            consider++;//increment consider by 1
-                            last = j;//setting last to j
+                            sharing++;//increment sharing by 1
+                            first = j;//setting first to j
                             lastIndex = j;//setting lastIndex to j
                             lastIndex1 = playerIndex;//setting lastIndex1 to playeIndex
                         }
-                        else if (consider == 1)//else if condition
+                        else if (sharing == 1)//else if condition
                         {
-                            players[last].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
+                            players[first].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
                             players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 3].transform.position;//setting position of player
-                            consider++;//increment consider by 1
-                            last1 = j;//setting last1 to j
-                            lastIndex = last;//setting lastIndex to last
-                            lastIndex1 = last1;//setting lastIndex1 to last1
+                            sharing++;//increment sharing by 1
+                            second = j;//setting second to j
+                            lastIndex = first;//setting lastIndex to first
+                            lastIndex1 = second;//setting lastIndex1 to second
                             lastIndex2 = playerIndex;//setting lastIndex2 to playerIndex
                         }
-                        else if (consider == 2)//else if condition
+                        else if (sharing == 2)//else if condition
                         {
-                            players[last].transform.position = positionOfGameObject[index[playerIndex] * 4].transform.position;//setting position of player
-                            players[last1].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
+                            players[first].transform.position = positionOfGameObject[index[playerIndex] * 4].transform.position;//setting position of player
+                            players[second].transform.position = positionOfGameObject[index[playerIndex] * 4 + 1].transform.position;//setting position of player
                             players[j].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 3].transform.position;//setting position of player
                         }
@@ -1049,7 +1047,7 @@ public class playerCtrl1 : MonoBehaviour
 
     public void okButton()//public method okButton()
     {
-        int b = 1;
+        int pieceStays = 1;
         tbs.textBox.gameObject.SetActive(false);//setting game object
         cOkButton.gameObject.SetActive(false);//enabling or disabling cOkButton
         if (cardShown == true)//if condition
@@ -1089,11 +1087,11 @@ public class playerCtrl1 : MonoBehaviour
                     enableSpPanel(-1);
                     index[playerIndex] = 0;//making index to 0
                     // Sum 9 sends the piece to tile 0. oneTime = 1 re-arms the landing check so
-                    // the piece walks there and that tile is resolved on arrival. b = 0 keeps the
+                    // the piece walks there and that tile is resolved on arrival. pieceStays = 0 keeps the
                     // turn from ending here.
                     balance[playerIndex] = balance[playerIndex] + 1100;//adding value to balance
                     oneTime = 1;//making oneTime to 1
-                    b = 0;
+                    pieceStays = 0;
                 }
                 else if (arr[0] + arr[1] == 10)//if else
                 {
@@ -1151,11 +1149,11 @@ public class playerCtrl1 : MonoBehaviour
                 {
                     enableSpPanel(-1);
                     // Sum 10 sends the piece to tile 8, where the landing code charges the 500
-                    // fine. b = 0 leaves the turn open until then.
+                    // fine. pieceStays = 0 leaves the turn open until then.
                     index[playerIndex] = 8;//setting index to 8
                     againRun = 1;//making againRun to 1
                     oneTime = 1;//making oneTime to 1
-                    b = 0;
+                    pieceStays = 0;
                 }
                 else if (arr[0] + arr[1] == 11)//if else
                 {
@@ -1168,7 +1166,7 @@ public class playerCtrl1 : MonoBehaviour
                 if (ss.Music == true)
                 {
                     // No cash sound when the card moves the piece instead of taking money.
-                    if (b != 0)
+                    if (pieceStays != 0)
                     {
                         RSCASH.Play();
                     }
@@ -1238,7 +1236,7 @@ public class playerCtrl1 : MonoBehaviour
             playerIndex = j;
             totalPlayer--;
         }
-        int obj = 1;
+        int noForcedSale = 1;
         // Forced sale: the panel's cancel button is disabled and movement stops until the balance
         // is no longer negative. A computer seat sells automatically after 1 s.
         if(balance[playerIndex] < 0 && countOfProperties[playerIndex] > 0)
@@ -1251,11 +1249,11 @@ public class playerCtrl1 : MonoBehaviour
             {
                 StartCoroutine(WaitAndCallbackForCom5(1f));
             }
-            obj = 0;
+            noForcedSale = 0;
         }
-        // The turn ends here only if no card moved the piece (b) and no forced sale is pending
-        // (obj).
-        if (b == 1 && obj == 1)
+        // The turn ends here only if no card moved the piece (pieceStays) and no forced sale is
+        // pending (noForcedSale).
+        if (pieceStays == 1 && noForcedSale == 1)
         {
             cancelButton();
         }
@@ -1763,25 +1761,23 @@ public class playerCtrl1 : MonoBehaviour
     IEnumerator WaitAndCallbackForCom5(float waitTime)//IEnumerator method WaitAndCallbackForCom5()
     {
         yield return new WaitForSecondsRealtime(waitTime);//loading a delay
-        int tempp = -1, j = 0;
-        int pi = playerIndex;
+        int j = 0;
+        int seat = playerIndex;
         do
         {
-            int[] ww = new int[24];
+            int[] filledSlots = new int[24];
             j = 0;
             for (int i = 0; i < 24; i++)
             {
                 if (sellProperty[playerIndex, i] > 0)
                 {
-                    ww[j++] = i;
+                    filledSlots[j++] = i;
                 }
             }
             print(playerIndex);
             print(j);
-            // The integer Random.Range excludes j, so tempp always picks one of the j filled
-            // slots.
-            tempp = UnityEngine.Random.Range(0, j);
-            j = ww[tempp];
+            // The integer Random.Range excludes j, so the pick is always one of the j filled slots.
+            j = filledSlots[UnityEngine.Random.Range(0, j)];
             if (playerIndex == 0)
             {
                 sellPlayerProperty0(j);
@@ -1798,7 +1794,7 @@ public class playerCtrl1 : MonoBehaviour
             {
                 sellPlayerProperty3(j);
             }
-        } while (pi == playerIndex && balance[playerIndex] < 0 && countOfProperties[playerIndex] > 0);
+        } while (seat == playerIndex && balance[playerIndex] < 0 && countOfProperties[playerIndex] > 0);
         gameStart = true;
     }
 
