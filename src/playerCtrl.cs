@@ -1178,10 +1178,9 @@ public class playerCtrl : MonoBehaviour
             RSCASH.Play();
         }
         textScript[j].printText(balance[j]);
-        SpriteRenderer homeImage = home[sellProperty[j, sellPropertyIndex]];
         hotel[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         building[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
-        homeImage.sortingOrder = -1;
+        home[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[j, sellProperty[j, sellPropertyIndex]] = 0;
         st[j].setEmpty(sellPropertyIndex);
         sellProperty[j, sellPropertyIndex] = 0;
@@ -1202,7 +1201,7 @@ public class playerCtrl : MonoBehaviour
             textScript[j].printText((winningPosition + " Pos"));
             winningPosition--;
             pm[j].panelDisable();
-            players[0].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[j].GetComponent<SpriteRenderer>().sortingOrder = -1;
             // Searches downward from seat 3 for the nearest seat still in play. That seat takes
             // over seat 0's successor, which links the seat before seat 0 past it.
             int check_i = 3;
@@ -1213,7 +1212,7 @@ public class playerCtrl : MonoBehaviour
                     break;
                 }
             }
-            playersChance[check_i] = playersChance[0];
+            playersChance[check_i] = playersChance[j];
             playersChance[j] = -1;
             enableSpPanel(-1);
             playerIndex = check_i;
@@ -1235,10 +1234,9 @@ public class playerCtrl : MonoBehaviour
             RSCASH.Play();
         }
         textScript[j].printText(balance[j]);
-        SpriteRenderer homeImage = home[sellProperty[j, sellPropertyIndex]];
         hotel[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         building[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
-        homeImage.sortingOrder = -1;
+        home[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[j, sellProperty[j, sellPropertyIndex]] = 0;
         st[j].setEmpty(sellPropertyIndex);
         sellProperty[j, sellPropertyIndex] = 0;
@@ -1255,11 +1253,11 @@ public class playerCtrl : MonoBehaviour
             textScript[j].printText((winningPosition + " Pos"));
             winningPosition--;
             pm[j].panelDisable();
-            players[1].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[j].GetComponent<SpriteRenderer>().sortingOrder = -1;
             // Walks backward from seat 0, wrapping to 3, until it finds a seat still in play or
             // comes back to seat 1. The seat found inherits seat 1's successor link.
             int check_i = 0;
-            for (; check_i != 1; check_i--)
+            for (; check_i != j; check_i--)
             {
                 if (playersChance[check_i] >= 0)
                 {
@@ -1270,8 +1268,8 @@ public class playerCtrl : MonoBehaviour
                     check_i = 4;
                 }
             }
-            playersChance[check_i] = playersChance[1];
-            playersChance[1] = -1;
+            playersChance[check_i] = playersChance[j];
+            playersChance[j] = -1;
             enableSpPanel(-1);
             playerIndex = check_i;
             totalPlayer--;
@@ -1292,10 +1290,9 @@ public class playerCtrl : MonoBehaviour
             RSCASH.Play();
         }
         textScript[j].printText(balance[j]);
-        SpriteRenderer homeImage = home[sellProperty[j, sellPropertyIndex]];
         hotel[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         building[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
-        homeImage.sortingOrder = -1;
+        home[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[j, sellProperty[j, sellPropertyIndex]] = 0;
         st[j].setEmpty(sellPropertyIndex);
         sellProperty[j, sellPropertyIndex] = 0;
@@ -1312,10 +1309,10 @@ public class playerCtrl : MonoBehaviour
             textScript[j].printText((winningPosition + " Pos"));
             winningPosition--;
             pm[j].panelDisable();
-            players[2].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[j].GetComponent<SpriteRenderer>().sortingOrder = -1;
             // The same backward walk as for seat 1, starting at seat 1 and stopping at seat 2.
             int check_i = 1;
-            for (; check_i != 2; check_i--)
+            for (; check_i != j; check_i--)
             {
                 if (playersChance[check_i] >= 0)
                 {
@@ -1326,8 +1323,8 @@ public class playerCtrl : MonoBehaviour
                     check_i = 4;
                 }
             }
-            playersChance[check_i] = playersChance[2];
-            playersChance[2] = -1;
+            playersChance[check_i] = playersChance[j];
+            playersChance[j] = -1;
             enableSpPanel(-1);
             playerIndex = check_i;
             totalPlayer--;
@@ -1348,10 +1345,9 @@ public class playerCtrl : MonoBehaviour
             RSCASH.Play();
         }
         textScript[j].printText(balance[j]);
-        SpriteRenderer homeImage = home[sellProperty[j, sellPropertyIndex]];
         hotel[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         building[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
-        homeImage.sortingOrder = -1;
+        home[sellProperty[j, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[j, sellProperty[j, sellPropertyIndex]] = 0;
         st[j].setEmpty(sellPropertyIndex);
         sellProperty[j, sellPropertyIndex] = 0;
@@ -1368,10 +1364,10 @@ public class playerCtrl : MonoBehaviour
             textScript[j].printText((winningPosition + " Pos"));
             winningPosition--;
             pm[j].panelDisable();
-            players[3].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[j].GetComponent<SpriteRenderer>().sortingOrder = -1;
             // The same backward walk, starting at seat 2 and stopping at seat 3.
             int check_i = 2;
-            for (; check_i != 3; check_i--)
+            for (; check_i != j; check_i--)
             {
                 if (playersChance[check_i] >= 0)
                 {
@@ -1382,8 +1378,8 @@ public class playerCtrl : MonoBehaviour
                     check_i = 4;
                 }
             }
-            playersChance[check_i] = playersChance[3];
-            playersChance[3] = -1;
+            playersChance[check_i] = playersChance[j];
+            playersChance[j] = -1;
             enableSpPanel(-1);
             playerIndex = check_i;
             totalPlayer--;
@@ -1401,8 +1397,7 @@ public class playerCtrl : MonoBehaviour
         ran = true;
         yield return new WaitForSeconds(waitTime);
         rolled = false;
-        stepsLeft = 0;
-        stepsLeft = stepsLeft + arr[0] + arr[1];
+        stepsLeft = arr[0] + arr[1];
         oneTime = 1;
         // Corner tiles 0, 8, 16 and 24 never have their highlight raised, so they are left alone
         // here.

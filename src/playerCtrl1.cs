@@ -1197,8 +1197,7 @@ public class playerCtrl1 : MonoBehaviour
             // winningPosition starts at the player count and counts down as players go out.
             // Example with 4 players: the first out shows "4 Pos" and the last seat left gets "1
             // Pos".
-            string t = winningPosition.ToString();
-            textScript[playerIndex].printText(t + " Pos");
+            textScript[playerIndex].printText(winningPosition + " Pos");
             winningPosition--;
             players[playerIndex].GetComponent<SpriteRenderer>().sortingOrder = -1;
             int o = playerIndex;
@@ -1338,8 +1337,7 @@ public class playerCtrl1 : MonoBehaviour
                     break;
                 }
             }
-            string t = winningPosition.ToString();
-            textScript[k].printText(t + " Pos");
+            textScript[k].printText(winningPosition + " Pos");
             winningPosition--;
             players[playerIndex].GetComponent<SpriteRenderer>().sortingOrder = -1;
             rollButton.gameObject.SetActive(false);
@@ -1390,9 +1388,9 @@ public class playerCtrl1 : MonoBehaviour
         // The refund on sale is half of each price paid. Example: a home costing 4000 adds 2000, a
         // later building costing 6000 adds 3000, for a refund of 5000.
         sellingValueOfProperty[playerIndex, index[playerIndex]] += valueOfHome[index[playerIndex]] / 2;//setting values in sellingValueOfProperty array
-        string t = sellingValueOfProperty[playerIndex, index[playerIndex]].ToString();//converting int to string
+        string value = sellingValueOfProperty[playerIndex, index[playerIndex]].ToString();//converting int to string
         st[playerIndex].setSellPropertyName(j, propertyName[index[playerIndex]]);//calling setSellPropertyName function
-        st[playerIndex].setSellPropertyMoney(j, t);//calling setSellPropertyMoney function
+        st[playerIndex].setSellPropertyMoney(j, value);//calling setSellPropertyMoney function
     }
 
     public void upgradeProperty()//public method upgradeProperty()
@@ -1467,11 +1465,9 @@ public class playerCtrl1 : MonoBehaviour
             RSCASH.Play();
         }
         textScript[i].printText(balance[i]);//calling printText function
-        SpriteRenderer sds = home[sellProperty[i, sellPropertyIndex]];
-        int j = -1;
-        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        building[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        sds.sortingOrder = j;
+        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        building[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        home[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[i, sellProperty[i, sellPropertyIndex]] = 0;
         st[i].setEmpty(sellPropertyIndex);//calling setEmpty function
         sellProperty[i, sellPropertyIndex] = 0;
@@ -1486,11 +1482,10 @@ public class playerCtrl1 : MonoBehaviour
         }
         if (balance[i] < 0 && countOfProperties[i] <= 0)
         {
-            string t = winningPosition.ToString();
-            textScript[i].printText(t + " Pos");
+            textScript[i].printText(winningPosition + " Pos");
             winningPosition--;
             pm[i].panelDisable();
-            players[0].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[i].GetComponent<SpriteRenderer>().sortingOrder = -1;
             int k;
             // Seat 0's predecessor is searched from 3 down to 1. k stops at 0 only if no other
             // seat is linked.
@@ -1504,8 +1499,8 @@ public class playerCtrl1 : MonoBehaviour
                 --k;
             }
             enableSpPanel(-1);
-            playersChance[k] = playersChance[0];
-            playersChance[0] = -1;
+            playersChance[k] = playersChance[i];
+            playersChance[i] = -1;
             playerIndex = k;
             totalPlayer--;
             index[i] = -1;
@@ -1529,11 +1524,9 @@ public class playerCtrl1 : MonoBehaviour
             RSCASH.Play();
         }
         textScript[i].printText(balance[i]);//calling printText function
-        SpriteRenderer sds = home[sellProperty[i, sellPropertyIndex]];
-        int j = -1;
-        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        building[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        sds.sortingOrder = j;
+        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        building[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        home[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[i, sellProperty[i, sellPropertyIndex]] = 0;
         st[i].setEmpty(sellPropertyIndex);//calling setEmpty()
         sellProperty[i, sellPropertyIndex] = 0;
@@ -1547,14 +1540,13 @@ public class playerCtrl1 : MonoBehaviour
         }
         if (balance[i] < 0 && countOfProperties[i] <= 0)
         {
-            string t = winningPosition.ToString();
-            textScript[i].printText(t + " Pos");
+            textScript[i].printText(winningPosition + " Pos");
             winningPosition--;
             pm[i].panelDisable();
-            players[1].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[i].GetComponent<SpriteRenderer>().sortingOrder = -1;
             int k;
             k = 0;
-            while (k != 1)
+            while (k != i)
             {
                 if (playersChance[k] >= 0)
                 {
@@ -1567,8 +1559,8 @@ public class playerCtrl1 : MonoBehaviour
                 --k;
             }
             enableSpPanel(-1);
-            playersChance[k] = playersChance[1];
-            playersChance[1] = -1;
+            playersChance[k] = playersChance[i];
+            playersChance[i] = -1;
             playerIndex = k;
             totalPlayer--;
             index[i] = -1;
@@ -1591,11 +1583,9 @@ public class playerCtrl1 : MonoBehaviour
             RSCASH.Play();
         }
         textScript[i].printText(balance[i]);//calling printText function
-        SpriteRenderer sds = home[sellProperty[i, sellPropertyIndex]];
-        int j = -1;
-        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        building[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        sds.sortingOrder = j;
+        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        building[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        home[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[i, sellProperty[i, sellPropertyIndex]] = 0;
         st[i].setEmpty(sellPropertyIndex);//calling setEmpty()
         sellProperty[i, sellPropertyIndex] = 0;
@@ -1609,14 +1599,13 @@ public class playerCtrl1 : MonoBehaviour
         }
         if (balance[i] < 0 && countOfProperties[i] <= 0)
         {
-            string t = winningPosition.ToString();
-            textScript[i].printText(t + " Pos");
+            textScript[i].printText(winningPosition + " Pos");
             winningPosition--;
             pm[i].panelDisable();
-            players[2].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[i].GetComponent<SpriteRenderer>().sortingOrder = -1;
             int k;
             k = 1;
-            while (k != 2)
+            while (k != i)
             {
                 if (playersChance[k] >= 0)
                 {
@@ -1629,8 +1618,8 @@ public class playerCtrl1 : MonoBehaviour
                 --k;
             }
             enableSpPanel(-1);
-            playersChance[k] = playersChance[2];
-            playersChance[2] = -1;
+            playersChance[k] = playersChance[i];
+            playersChance[i] = -1;
             playerIndex = k;
             totalPlayer--;
             index[i] = -1;
@@ -1653,11 +1642,9 @@ public class playerCtrl1 : MonoBehaviour
             RSCASH.Play();
         }
         textScript[i].printText(balance[i]);//calling printText function
-        SpriteRenderer sds = home[sellProperty[i, sellPropertyIndex]];
-        int j = -1;
-        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        building[sellProperty[i, sellPropertyIndex]].sortingOrder = j;
-        sds.sortingOrder = j;
+        hotel[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        building[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
+        home[sellProperty[i, sellPropertyIndex]].sortingOrder = -1;
         sellingValueOfProperty[i, sellProperty[i, sellPropertyIndex]] = 0;
         st[i].setEmpty(sellPropertyIndex);//calling setEmpty()
         sellProperty[i, sellPropertyIndex] = 0;
@@ -1671,13 +1658,12 @@ public class playerCtrl1 : MonoBehaviour
         }
         if (balance[i] < 0 && countOfProperties[i] <= 0)
         {
-            string t = winningPosition.ToString();
-            textScript[i].printText(t + " Pos");
+            textScript[i].printText(winningPosition + " Pos");
             winningPosition--;
             pm[i].panelDisable();
-            players[3].GetComponent<SpriteRenderer>().sortingOrder = -1;
+            players[i].GetComponent<SpriteRenderer>().sortingOrder = -1;
             int k = 2;
-            while (k != 3)
+            while (k != i)
             {
                 if (playersChance[k] >= 0)
                 {
@@ -1690,8 +1676,8 @@ public class playerCtrl1 : MonoBehaviour
                 --k;
             }
             enableSpPanel(-1);
-            playersChance[k] = playersChance[3];
-            playersChance[3] = -1;
+            playersChance[k] = playersChance[i];
+            playersChance[i] = -1;
             playerIndex = k;
             totalPlayer--;
             index[i] = -1;
@@ -1708,8 +1694,7 @@ public class playerCtrl1 : MonoBehaviour
         ran = true;
         yield return new WaitForSeconds(waitTime);//loading a delay
         rolled = false;//setting false
-        stepsLeft = 0;//setting 0
-        stepsLeft = stepsLeft + arr[0] + arr[1];//setting values in stepsLeft
+        stepsLeft = arr[0] + arr[1];//setting values in stepsLeft
         oneTime = 1;//setting 1
         // Lowers the highlight of the tile being left; corner tiles were never raised.
         if (index[playerIndex] != 0 && index[playerIndex] != 8 && index[playerIndex] != 16 && index[playerIndex] != 24)//if condition
