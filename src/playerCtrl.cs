@@ -482,7 +482,7 @@ public class playerCtrl : MonoBehaviour
                     enableSpPanel(3);
                 }
                 againRun = 0;
-                // When tokens share first tile, they are spread over that tile's four slots at
+                // When tokens share a tile, they are spread over that tile's four slots at
                 // positionOfGameObject[tile*4 .. tile*4+3]. sharing counts how many others have
                 // been placed, and first and second are the first two of them on this tile.
                 int sharing = 0;
