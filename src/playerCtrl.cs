@@ -30,7 +30,6 @@ public class playerCtrl : MonoBehaviour
     int oneTime;
     int emptyspace;
     int againRun;
-    int lastIndex, lastIndex1, lastIndex2;
     int playerRentPosition;
     int rent;
     int winningPosition;
@@ -501,8 +500,6 @@ public class playerCtrl : MonoBehaviour
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+2].transform.position;
                             sharing = 1;
                             first = i;
-                            lastIndex = i;
-                            lastIndex1 = playerIndex;
                         }
                         else if (sharing == 1)
                         {
@@ -512,9 +509,6 @@ public class playerCtrl : MonoBehaviour
                             players[playerIndex].transform.position = positionOfGameObject[(index[playerIndex] * 4)+3].transform.position;
                             sharing = 2;
                             second = i;
-                            lastIndex = first;
-                            lastIndex1 = second;
-                            lastIndex2 = playerIndex;
                         }
                         else if (sharing == 2)
                         {

@@ -38,9 +38,6 @@ public class playerCtrl1 : MonoBehaviour
     /// Set to 1 when a card sends the piece to jail; cleared when the next landing begins.
     /// </summary>
     private int againRun;//int variable
-    private int lastIndex;//int variable
-    private int lastIndex1;//int variable
-    private int lastIndex2;//int variable
     /// <summary>
     /// Seat that receives the pending rent.
     /// </summary>
@@ -730,8 +727,6 @@ public class playerCtrl1 : MonoBehaviour
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 2].transform.position;//setting position of player
                             sharing++;//increment sharing by 1
                             first = j;//setting first to j
-                            lastIndex = j;//setting lastIndex to j
-                            lastIndex1 = playerIndex;//setting lastIndex1 to playeIndex
                         }
                         else if (sharing == 1)//else if condition
                         {
@@ -740,9 +735,6 @@ public class playerCtrl1 : MonoBehaviour
                             players[playerIndex].transform.position = positionOfGameObject[index[playerIndex] * 4 + 3].transform.position;//setting position of player
                             sharing++;//increment sharing by 1
                             second = j;//setting second to j
-                            lastIndex = first;//setting lastIndex to first
-                            lastIndex1 = second;//setting lastIndex1 to second
-                            lastIndex2 = playerIndex;//setting lastIndex2 to playerIndex
                         }
                         else if (sharing == 2)//else if condition
                         {
